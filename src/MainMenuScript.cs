@@ -14,7 +14,7 @@ public class MainMenuScript : MonoBehaviour
 
     public GameObject Help_Panel;
 
-    public bool Show_Quit = true;
+    public bool Show_Quit = false;
     public static int Number;
     public GameObject QuitePanel;
     public static bool onoff;
@@ -641,11 +641,13 @@ public class MainMenuScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Restores exactly the buttons the Escape handler hides, and clears the static onoff flag.
+    /// Restores exactly the buttons the Escape handler hides, clears the static onoff flag, and
+    /// clears Show_Quit so that Escape can open the quit panel again.
     /// </summary>
     public void NoButton()
     {
         onoff = false;
+        Show_Quit = false;
         QuitePanel.SetActive(false);
         PalyButton.SetActive(true);
         soundButton.SetActive(true);

@@ -166,6 +166,41 @@ public class MainMenuTests
     }
 
     [Fact]
+    public void EscapeOpensTheQuitPanelNoClosesItAndYesQuits()
+    {
+        scene.Open();
+        for (int time = 0; time < 2; time++)
+        {
+            scene.Frame("Escape");
+            Assert.True(Menu.QuitePanel.activeSelf);
+            Assert.All(QuitHides, o => Assert.False(o.activeSelf, o.name));
+
+            scene.Frame("NoButton");
+            Assert.False(Menu.QuitePanel.activeSelf);
+            Assert.All(QuitHides, o => Assert.True(o.activeSelf, o.name));
+        }
+
+        scene.Frame("Escape");
+        output.GetStringBuilder().Clear();
+        scene.Frame("YesButton");
+        Assert.Equal("Application.Quit()", output.ToString().Trim());
+    }
+
+    [Theory]
+    [InlineData("PlayButtonFunction")]
+    [InlineData("Setting")]
+    public void EscapeOpensNothingAfterPlayOrSettings(string button)
+    {
+        scene.Open();
+        scene.Frame(button);
+        scene.Frame("BackButtonFunction");
+        scene.Frame("Escape");
+
+        Assert.False(Menu.QuitePanel.activeSelf);
+        Assert.True(Menu.PalyButton.activeSelf);
+    }
+
+    [Fact]
     public void ShareHandsTheTitleAndStoreAddressToTheSharePlugIn()
     {
         scene.Open();
