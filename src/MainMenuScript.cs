@@ -178,6 +178,15 @@ public class MainMenuScript : MonoBehaviour
             Mission_Lock.SetActive(true);
         }
 
+        if (PlayerPrefs.GetInt("level_11") == 11)
+        {
+            level_11_lock.SetActive(false);
+        }
+        else
+        {
+            level_11_lock.SetActive(true);
+        }
+
         if (PlayerPrefs.GetInt("level_12") == 12)
         {
             level_12_lock.SetActive(false);

@@ -201,6 +201,16 @@ public class MainMenuTests
     }
 
     [Fact]
+    public void UnlockAllLeavesNoLockShownAtTheNextOpening()
+    {
+        scene.Open();
+        scene.Frame("UnlockButton");
+        scene.Frame("Start");
+
+        Assert.All(Locks, l => Assert.False(l.activeSelf, l.name));
+    }
+
+    [Fact]
     public void ShareHandsTheTitleAndStoreAddressToTheSharePlugIn()
     {
         scene.Open();
