@@ -37,6 +37,7 @@ public class MainMenuTests
     {
         Time.timeScale = 0;
         AudioListener.pause = true;
+        foreach (GameObject l in Locks) l.SetActive(false);
         scene.Open();
 
         Assert.Equal(20, Locks.Length);
