@@ -55,8 +55,8 @@ public class MainMenuScript : MonoBehaviour
     public GameObject Rate_Button;
     public GameObject Botom_Bar;
 
-	public bool abc;
-	public bool xyz;
+	public bool playPressed;
+	public bool settingsPressed;
     public bool SoundOn=true;
     bool loadscen;
 
@@ -87,8 +87,8 @@ public class MainMenuScript : MonoBehaviour
 
     void Start()
     {
-        abc = false;
-		xyz = false;
+        playPressed = false;
+		settingsPressed = false;
 
         help = false;
 
@@ -622,9 +622,9 @@ public class MainMenuScript : MonoBehaviour
             SoundOn = true;
         }
 
-		// Escape opens the quit panel only while both abc and xyz are false and Show_Quit is
-		// false.
-		if(abc == false && xyz == false){
+		// Escape opens the quit panel only while neither Play nor Settings was pressed since Start,
+		// and Show_Quit is false.
+		if(playPressed == false && settingsPressed == false){
 		if(Input.GetKeyDown(KeyCode.Escape) && Show_Quit == false)
         {
             // Setting Show_Quit here keeps repeated Escape presses from re-running this block
@@ -672,7 +672,7 @@ public class MainMenuScript : MonoBehaviour
     /// </summary>
     public void PlayButtonFunction()
     {
-		if(abc = true){
+		if(playPressed = true){
         Leve_Selected_Pannel.SetActive(true);
         PalyButton.SetActive(false);
         soundButton.SetActive(false);
@@ -693,7 +693,7 @@ public class MainMenuScript : MonoBehaviour
     /// </summary>
     public void Setting()
     {
-		if(xyz = true){
+		if(settingsPressed = true){
         Setting_Panel.SetActive(true);
         PalyButton.SetActive(false);
         soundButton.SetActive(false);
