@@ -58,7 +58,7 @@ public class MainMenuScript : MonoBehaviour
 	public bool playPressed;
 	public bool settingsPressed;
     public bool SoundOn=true;
-    bool loadscen;
+    bool sceneLoading;
 
     public Sprite SoundOnSprite;
     public Sprite SoundOffSprite;
@@ -320,9 +320,9 @@ public class MainMenuScript : MonoBehaviour
         // levelSelected is static, so it keeps its value across the scene load that follows.
         levelSelected = 1;
 
-        if (!loadscen)
+        if (!sceneLoading)
         {
-            loadscen = true;
+            sceneLoading = true;
         }
 
         // Levels 1 to 10 load build index 2, and levels 11 to 20 load build index 3. The scene
@@ -339,9 +339,9 @@ public class MainMenuScript : MonoBehaviour
     {
         levelSelected = 2;
 
-        if (!loadscen)
+        if (!sceneLoading)
         {
-            loadscen = true;
+            sceneLoading = true;
         }
         SceneManager.LoadScene(2);
         helpButton.SetActive(false);
@@ -353,9 +353,9 @@ public class MainMenuScript : MonoBehaviour
     {
         levelSelected = 3;
 
-        if (!loadscen)
+        if (!sceneLoading)
         {
-            loadscen = true;
+            sceneLoading = true;
         }
         SceneManager.LoadScene(2);
         helpButton.SetActive(false);
@@ -367,9 +367,9 @@ public class MainMenuScript : MonoBehaviour
     {
         levelSelected = 4;
 
-        if (!loadscen)
+        if (!sceneLoading)
         {
-            loadscen = true;
+            sceneLoading = true;
         }
         SceneManager.LoadScene(2);
         helpButton.SetActive(false);
@@ -381,9 +381,9 @@ public class MainMenuScript : MonoBehaviour
     {
         levelSelected = 5;
 
-        if (!loadscen)
+        if (!sceneLoading)
         {
-            loadscen = true;
+            sceneLoading = true;
         }
         SceneManager.LoadScene(2);
         helpButton.SetActive(false);
@@ -395,9 +395,9 @@ public class MainMenuScript : MonoBehaviour
     {
         levelSelected = 6;
 
-        if (!loadscen)
+        if (!sceneLoading)
         {
-            loadscen = true;
+            sceneLoading = true;
         }
         SceneManager.LoadScene(2);
         helpButton.SetActive(false);
@@ -409,9 +409,9 @@ public class MainMenuScript : MonoBehaviour
     {
         levelSelected = 7;
 
-        if (!loadscen)
+        if (!sceneLoading)
         {
-            loadscen = true;
+            sceneLoading = true;
         }
         SceneManager.LoadScene(2);
         helpButton.SetActive(false);
@@ -423,9 +423,9 @@ public class MainMenuScript : MonoBehaviour
     {
         levelSelected = 8;
 
-        if (!loadscen)
+        if (!sceneLoading)
         {
-            loadscen = true;
+            sceneLoading = true;
         }
         SceneManager.LoadScene(2);
         helpButton.SetActive(false);
@@ -437,9 +437,9 @@ public class MainMenuScript : MonoBehaviour
     {
         levelSelected = 9;
 
-        if (!loadscen)
+        if (!sceneLoading)
         {
-            loadscen = true;
+            sceneLoading = true;
         }
         SceneManager.LoadScene(2);
         helpButton.SetActive(false);
@@ -451,9 +451,9 @@ public class MainMenuScript : MonoBehaviour
     {
         levelSelected = 10;
 
-        if (!loadscen)
+        if (!sceneLoading)
         {
-            loadscen = true;
+            sceneLoading = true;
         }
         SceneManager.LoadScene(2);
         helpButton.SetActive(false);
@@ -466,9 +466,9 @@ public class MainMenuScript : MonoBehaviour
     {
         levelSelected = 11;
 
-        if (!loadscen)
+        if (!sceneLoading)
         {
-            loadscen = true;
+            sceneLoading = true;
         }
         // From here on the levels load build index 3 instead of 2.
         SceneManager.LoadScene(3);
@@ -482,9 +482,9 @@ public class MainMenuScript : MonoBehaviour
     {
         levelSelected = 12;
 
-        if (!loadscen)
+        if (!sceneLoading)
         {
-            loadscen = true;
+            sceneLoading = true;
         }
         SceneManager.LoadScene(3);
         helpButton.SetActive(false);
@@ -496,9 +496,9 @@ public class MainMenuScript : MonoBehaviour
     {
         levelSelected = 13;
 
-        if (!loadscen)
+        if (!sceneLoading)
         {
-            loadscen = true;
+            sceneLoading = true;
         }
         SceneManager.LoadScene(3);
         helpButton.SetActive(false);
@@ -510,9 +510,9 @@ public class MainMenuScript : MonoBehaviour
     {
         levelSelected = 14;
 
-        if (!loadscen)
+        if (!sceneLoading)
         {
-            loadscen = true;
+            sceneLoading = true;
         }
         SceneManager.LoadScene(3);
         helpButton.SetActive(false);
@@ -524,9 +524,9 @@ public class MainMenuScript : MonoBehaviour
     {
         levelSelected = 15;
 
-        if (!loadscen)
+        if (!sceneLoading)
         {
-            loadscen = true;
+            sceneLoading = true;
         }
         SceneManager.LoadScene(3);
         helpButton.SetActive(false);
@@ -538,9 +538,9 @@ public class MainMenuScript : MonoBehaviour
     {
         levelSelected = 16;
 
-        if (!loadscen)
+        if (!sceneLoading)
         {
-            loadscen = true;
+            sceneLoading = true;
         }
         SceneManager.LoadScene(3);
         helpButton.SetActive(false);
@@ -552,9 +552,9 @@ public class MainMenuScript : MonoBehaviour
     {
         levelSelected = 17;
 
-        if (!loadscen)
+        if (!sceneLoading)
         {
-            loadscen = true;
+            sceneLoading = true;
         }
         SceneManager.LoadScene(3);
         helpButton.SetActive(false);
@@ -566,9 +566,9 @@ public class MainMenuScript : MonoBehaviour
     {
         levelSelected = 18;
 
-        if (!loadscen)
+        if (!sceneLoading)
         {
-            loadscen = true;
+            sceneLoading = true;
         }
         SceneManager.LoadScene(3);
         helpButton.SetActive(false);
@@ -580,9 +580,9 @@ public class MainMenuScript : MonoBehaviour
     {
         levelSelected = 19;
 
-        if (!loadscen)
+        if (!sceneLoading)
         {
-            loadscen = true;
+            sceneLoading = true;
         }
         SceneManager.LoadScene(3);
         helpButton.SetActive(false);
@@ -594,9 +594,9 @@ public class MainMenuScript : MonoBehaviour
     {
         levelSelected = 20;
 
-        if (!loadscen)
+        if (!sceneLoading)
         {
-            loadscen = true;
+            sceneLoading = true;
         }
         SceneManager.LoadScene(3);
         helpButton.SetActive(false);
