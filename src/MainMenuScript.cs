@@ -292,7 +292,7 @@ public class MainMenuScript : MonoBehaviour
     }
 
 
-    #region SoundAndSinOffButtonFunction
+    #region SoundOnOffButtonFunction
     /// <summary>
     /// Saves the choice as 0 (off) or 1 (on). Awake, Start and Update all read this "Sound" key.
     /// </summary>
